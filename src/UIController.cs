@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class UIController : MonoBehaviour
+{
+	public string weaponName;
+
+	public void SuccessPurchasedProducts()
+	{
+		GunStoreController.Instacne.PurchaseWeapon(weaponName);
+	}
+}
