@@ -41,7 +41,7 @@ public class GameController : MonoBehaviour
 		{
 			// Matched by GameObject name against the stored equipped name. If nothing matches,
 			// firstWeapon is left unchanged.
-			if (playerWeaponComponent.weaponOrder[i].gameObject.name.Equals(GunStoreController.Instacne.GetEquipedWeapon()))
+			if (playerWeaponComponent.weaponOrder[i].gameObject.name.Equals(GunStoreController.Instance.GetEquipedWeapon()))
 			{
 				playerWeaponComponent.firstWeapon = i;
 				UnlockedWeapons.Add(playerWeaponComponent.weaponOrder[i].gameObject);

@@ -9,13 +9,13 @@ public class GunStoreController : MonoBehaviour {
 		public int Price;
 	}
 
-    public static GunStoreController _instacne = null;
+    public static GunStoreController _instance = null;
 	private static bool ObjCreated=false;
-	public static GunStoreController Instacne{
+	public static GunStoreController Instance{
 		get{
-			if(_instacne == null)
-				_instacne = FindObjectOfType(typeof(GunStoreController)) as GunStoreController;
-			return _instacne;
+			if(_instance == null)
+				_instance = FindObjectOfType(typeof(GunStoreController)) as GunStoreController;
+			return _instance;
 		}
 	}
 
@@ -25,8 +25,8 @@ public class GunStoreController : MonoBehaviour {
 		if(ObjCreated==false)
 		{
 			DontDestroyOnLoad(this.gameObject);
-			if(_instacne==null)
-				_instacne=this;
+			if(_instance==null)
+				_instance=this;
 			
 			ObjCreated=true;
 		}

@@ -8,19 +8,19 @@ public class MainUIController : MonoBehaviour {
 
 	public void PurchaseWeapon(string gunName)
 	{
-		GunStoreController.Instacne.PurchaseWeapon (gunName);
+		GunStoreController.Instance.PurchaseWeapon (gunName);
 	}
 
 	public void PurchaseAllWeapon()
 	{
-		GunStoreController.Instacne.UnlockAllWeapons ();
+		GunStoreController.Instance.UnlockAllWeapons ();
 	}
 
 	public void LoadScene()
 	{ 
 		// GamePlay only loads once a weapon is equipped. Otherwise the purchase prompt shows, if
 		// one is assigned.
-		if (!GunStoreController.Instacne.GetEquipedWeapon ().Equals ("NON")) {
+		if (!GunStoreController.Instance.GetEquipedWeapon ().Equals ("NON")) {
 			print ("inside");
 			SceneManager.LoadScene ("GamePlay");
 		} 

@@ -6,6 +6,6 @@ public class UIController : MonoBehaviour
 
 	public void SuccessPurchasedProducts()
 	{
-		GunStoreController.Instacne.PurchaseWeapon(weaponName);
+		GunStoreController.Instance.PurchaseWeapon(weaponName);
 	}
 }

@@ -10,14 +10,14 @@ using static UnityEngine.Object;
 
 public class Tests
 {
-	GunStoreController Store => GunStoreController.Instacne;
+	GunStoreController Store => GunStoreController.Instance;
 
 	public Tests()
 	{
 		File.Delete("PlayerPrefs.txt");
 		Live.Clear();
 		Kept.Clear();
-		GunStoreController._instacne = null;
+		GunStoreController._instance = null;
 		typeof(GunStoreController).GetField("ObjCreated", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 		Program.LoadScene("MainMenu");
 	}
