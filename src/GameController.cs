@@ -58,9 +58,8 @@ public class GameController : MonoBehaviour
 
 		for (int i = 0; i < playerWeaponComponent.weaponOrder.Length; i++)
 		{
-			// isNotLoaded returns true when the weapon is already listed, so the equipped weapon
-			// is not added twice.
-			if (PlayerPrefs.GetString(playerWeaponComponent.weaponOrder[i].gameObject.name).Equals("Purchase") && !isNotLoaded(playerWeaponComponent.weaponOrder[i].gameObject.name))
+			// A weapon already listed is skipped, so the equipped weapon is not added twice.
+			if (PlayerPrefs.GetString(playerWeaponComponent.weaponOrder[i].gameObject.name).Equals("Purchase") && !IsLoaded(playerWeaponComponent.weaponOrder[i].gameObject.name))
 			{
 				UnlockedWeapons.Add(playerWeaponComponent.weaponOrder[i].gameObject);
 				UnlockedWeaponsIndex.Add(i);
@@ -69,7 +68,7 @@ public class GameController : MonoBehaviour
 		}
 	}
 
-	bool isNotLoaded(string weaponName)
+	bool IsLoaded(string weaponName)
 	{
 		bool returnValue = false;
 		foreach (GameObject g in UnlockedWeapons)
