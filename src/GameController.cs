@@ -89,22 +89,17 @@ public class GameController : MonoBehaviour
 
 
 		currentWeaponIndex += 1;
-		int weaponIndex = 0;
 
 		// Wraps to the first entry past the end. An empty list still reads element 0 there and
 		// throws.
 		if (currentWeaponIndex < UnlockedWeaponsIndex.Count)
 		{
-
-			weaponIndex = UnlockedWeaponsIndex[currentWeaponIndex];
-
-			StartCoroutine(playerWeaponComponent.SelectWeapon(weaponIndex, false, false));
+			StartCoroutine(playerWeaponComponent.SelectWeapon(UnlockedWeaponsIndex[currentWeaponIndex], false, false));
 		}
 		else
 		{
 			currentWeaponIndex = 0;
-			weaponIndex = UnlockedWeaponsIndex[currentWeaponIndex];
-			StartCoroutine(playerWeaponComponent.SelectWeapon(weaponIndex, false, false));
+			StartCoroutine(playerWeaponComponent.SelectWeapon(UnlockedWeaponsIndex[currentWeaponIndex], false, false));
 		}
 
 	}
